@@ -166,8 +166,8 @@ public class defensecontrol : MonoBehaviour
         temp.GetComponent<creaturecontrol>().group = 1;
 
 
-        // The name child under "血条" must exist on every prefab.
-        if(moob.name.Length > 0)
+        // The name child under "血条" must exist on every prefab; a missing name shows as none.
+        if(moob.name?.Length > 0)
         {
             temp.transform.Find("血条").Find("name").GetComponent<Text>().text = moob.name;
         }
@@ -186,7 +186,7 @@ public class defensecontrol : MonoBehaviour
         temp.GetComponent<creaturecontrol>().defensecontrol = gameObject;
         temp.GetComponent<creaturecontrol>().load(moob);
 
-        if (moob.name.Length > 0)
+        if (moob.name?.Length > 0)
         {
             temp.transform.Find("血条").Find("name").GetComponent<Text>().text = moob.name;
         }

@@ -18,6 +18,8 @@ public class simcontrol : MonoBehaviour
 
     public GameObject othercontrol;
 
+    public GameObject creditinfocontrol;
+
     public GameObject Data;
     
     public 文字切换 locate;
@@ -99,6 +101,7 @@ public class simcontrol : MonoBehaviour
     {
         othercontrol.GetComponent<othercontrol>().load(person);
         attributecontrol.GetComponent<attributecontrol>().load(person);
+        creditinfocontrol.GetComponent<creditinfocontrol>().load(person);
     }
 
     /// <summary>

@@ -17,6 +17,8 @@ namespace UnityEngine
 
         public static void Destroy(Object obj) { if (obj is not null) Engine.destroying.Add(obj); }
         public static T Instantiate<T>(T original) where T : Object => (T)(Object)Engine.Clone((GameObject)(Object)original);
+        public static T[] FindObjectsOfType<T>() where T : Component =>
+            Engine.objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<T>()).ToArray();
         public static void DontDestroyOnLoad(Object target) => ((target as GameObject) ?? ((Component)target).gameObject).keep = true;
 
         public static bool operator ==(Object a, Object b)
