@@ -22,7 +22,11 @@ public static class Scenes
     static GameObject Make(string name, Transform parent, params Type[] components)
     {
         var g = new GameObject(name, components);
-        if (parent != null) g.transform.SetParent(parent);
+        if (parent != null)
+        {
+            g.transform.SetParent(parent);
+            g.transform.localPosition = Vector3.zero;
+        }
         return g;
     }
 

@@ -38,6 +38,7 @@ public class defensecontrol : MonoBehaviour
     /// </summary>
     void Start()
     {
+        t = Time.time;
 
         // Needs a GameObject named "Data" carrying Datacontrol in the scene.
         getmoobs(GameObject.Find("Data").GetComponent<Datacontrol>().lessons);

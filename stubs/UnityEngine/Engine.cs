@@ -41,6 +41,7 @@ namespace UnityEngine
             frame++;
             Time.deltaTime = seconds * Time.timeScale;
             Time.time += Time.deltaTime;
+            DestroyPending(); // what the start's clicks destroyed between frames goes before a scene load
             if (loading != null) LoadPending();
             foreach (MonoBehaviour b in Behaviours())
                 if (!b.started) { b.started = true; Call(b, "Start", null); }
