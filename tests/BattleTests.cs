@@ -190,8 +190,9 @@ public class BattleTests : Game
         Assert.InRange(graded[0].grade, 93, 98);
         Assert.InRange(graded[1].grade, 91, 97);
         Do("wait 2.6");
-        Assert.Contains($"成绩列表/结果行(Clone)/课程名: PAP\n胜利/成绩列表/结果行(Clone)/成绩: {graded[0].grade}", "胜利/" + Do("show"));
-        Assert.Contains($"成绩列表/结果行(Clone)/成绩: {graded[1].grade}", Do("show"));
+        string show = Do("show");
+        Assert.Contains($"胜利/成绩列表/结果行(Clone)/课程名: PAP\n胜利/成绩列表/结果行(Clone)/成绩: {graded[0].grade}", show);
+        Assert.Contains($"胜利/成绩列表/结果行(Clone)/课程名: 大水课\n胜利/成绩列表/结果行(Clone)/成绩: {graded[1].grade}", show);
 
         Battle();
         defensecontrol defence = Defence;
