@@ -30,7 +30,6 @@ namespace UnityEngine
         public static implicit operator bool(Object o) => o != null;
         public override bool Equals(object other) => ReferenceEquals(this, other);
         public override int GetHashCode() => id;
-        public override string ToString() => name;
     }
 
     public class GameObject : Object
