@@ -17,6 +17,6 @@ public class ChaToText : MonoBehaviour {
 		text.text = gameObject.GetComponent<Slider>().value +String.Empty;
 	}
 	public void changeslide(){
-		gameObject.GetComponent<Slider>().value = int.Parse(text.text);
+		gameObject.GetComponent<Slider>().value = float.Parse(text.text);
 	}
 }

@@ -129,7 +129,7 @@ public class Datacontrol : MonoBehaviour
         filenames = Directory.GetFiles(path, "*.bin");
         foreach (string read in filenames)
         {
-            FileStream fileStream = new FileStream(read, FileMode.Open);
+            using FileStream fileStream = new FileStream(read, FileMode.Open);
             // 创建二进制格式化对象
             BinaryFormatter formatter = new BinaryFormatter();
             lessons.Add((Lesson)formatter.Deserialize(fileStream));
@@ -156,7 +156,7 @@ public class Datacontrol : MonoBehaviour
         }
         foreach (string read in filenames)
         {
-            FileStream fileStream = new FileStream(read, FileMode.Open);
+            using FileStream fileStream = new FileStream(read, FileMode.Open);
             // 创建二进制格式化对象
             BinaryFormatter formatter = new BinaryFormatter();
             p = (Person)formatter.Deserialize(fileStream);
@@ -178,7 +178,7 @@ public class Datacontrol : MonoBehaviour
         filenames = Directory.GetFiles(path, "*.bin");
         foreach (string read in filenames)
         {
-            FileStream fileStream = new FileStream(read, FileMode.Open);
+            using FileStream fileStream = new FileStream(read, FileMode.Open);
             // 创建二进制格式化对象
             BinaryFormatter formatter = new BinaryFormatter();
             majors.Add((major)formatter.Deserialize(fileStream));
@@ -200,8 +200,8 @@ public class Datacontrol : MonoBehaviour
                 string a = "骷髅";
                 if (Random.Range(1, 100) > 50) a = "飞眼怪";
                 lesson.Moobs.Add(new Moob(a, 30, 30 + i * 10, i, "作业抽查"));
-                autoMoob(lesson, 1);
             }
+            autoMoob(lesson, 1);
         }
         else if (difficulty == 3)
         {
@@ -209,8 +209,8 @@ public class Datacontrol : MonoBehaviour
             {
                 lesson.Moobs.Add(new Moob("哥布林", 20, 120 + i * 10, 8, "quiz"));
                 lesson.Moobs.Add(new Moob("哥布林", 20, 120 + i * 10, 8, "学业压力"));
-                autoMoob(lesson, 2);
             }
+            autoMoob(lesson, 2);
         }
     }
 }

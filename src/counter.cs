@@ -1,4 +1,5 @@
 using System;
+using System.Text.RegularExpressions;
 
 /// <summary>
 /// Evaluates an arithmetic string with + - * / and parentheses by recursive splitting.
@@ -43,9 +44,11 @@ public class counter
                 int index = str.LastIndexOf("+");
                 return getResult(str.Substring(0, index)) + getResult(str.Substring(index + 1));
             }
-            else if (str.Contains("-"))
+            else if (Regex.IsMatch(str, "(?<![*/-])-"))
             {
-                int index = str.LastIndexOf("-");
+                // The last minus that follows no other operator; one that does is the sign of a
+                // negative value pasted in from parentheses, as in "3*-2".
+                int index = Regex.Match(str, "(?<![*/-])-", RegexOptions.RightToLeft).Index;
                 return getResult(str.Substring(0, index)) - getResult(str.Substring(index + 1));
             }
             else if (str.Contains("*"))

@@ -202,8 +202,8 @@ public class simcontrol : MonoBehaviour
 
             for (int i = 0; i < mlist.Count; ++i)
             {
-                // Major 2 gets 10% more range, cast to int: 4 times 1.1 is 4.4, which becomes 4.
-                mlist[i].range = (int)(mlist[i].range * 1.1);
+                // Major 2 gets 10% more range: 4 becomes 4.4.
+                mlist[i].range = mlist[i].range * 1.1f;
             }
         }
         else if (t == 3)
@@ -227,9 +227,8 @@ public class simcontrol : MonoBehaviour
 
             for (int i = 0; i < mlist.Count; ++i)
             {
-                // Major 3 gets 20% more health, but Maxhealth stays as built, so a full-health
-                // grade ratio goes above 1: 60 becomes 72 against a Maxhealth of 60.
-                mlist[i].health=(int)(mlist[i].health * 1.2);
+                // Major 3 gets 20% more health, and its Maxhealth with it: 60 becomes 72.
+                mlist[i].Maxhealth = mlist[i].health=(int)(mlist[i].health * 1.2);
             }
         }
 

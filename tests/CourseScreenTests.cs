@@ -130,8 +130,8 @@ public class CourseScreenTests : Game
         var sim = new GameObject("s").AddComponent<simcontrol>();
         Assert.Equal(new[] { 27, 27, 27 }, sim.example(0).Select(m => m.cost));
         Assert.Equal(new[] { 3, 6, 7 }, sim.example(1).Select(m => m.speed));
-        Assert.Equal(new[] { 4f, 4f, 4f }, sim.example(2).Select(m => m.range));
-        Assert.Equal(new[] { 72, 36, 240 }, sim.example(3).Select(m => m.health));
+        Assert.Equal(new[] { 4.4f, 4.4f, 4.4f }, sim.example(2).Select(m => m.range));
+        Assert.Equal(new[] { (72, 72), (36, 36), (240, 240) }, sim.example(3).Select(m => (m.health, m.Maxhealth)));
         Assert.Equal(new[] { 3, 4, 5 }, sim.example(1).Select(m => m.type));
         Assert.Empty(sim.example(4));
     }
